@@ -12,10 +12,7 @@ public class MultiplierZone : MonoBehaviour
         
     }
 
-    /// <summary>
-    /// Uses the 3D trigger callback, so it fires only for 3D colliders.
-    /// </summary>
-    void OnTriggerEnter(Collider collider)
+    void OnTriggerEnter2D(Collider2D collider)
     {
         print("just entered the triggered defined by object " + collider.gameObject.name);
         // Each entry doubles the running score, e.g. 300 becomes 600.

@@ -24,13 +24,11 @@ public class ScrollingBG : MonoBehaviour
                 lastIncreased = Time.time;
             scrollSpeed -= 0.5f;
             print("Scroll Speed: " + scrollSpeed);
-            // Velocity is set before the clamp, so the -5.5 step is applied once before the stored
-            // speed returns to -5.
-            rb2d.velocity = new Vector2(0, scrollSpeed);
             if(scrollSpeed <= -5f)
                 {
                     scrollSpeed = -5f;
                 }
+            rb2d.velocity = new Vector2(0, scrollSpeed);
             }
 
         // Checked every frame, so the stop holds even after a later speed-up.
