@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
 
-// Does the host's part: builds the game's three scenes from its scripts, with their fields set as
-// the inspector would, and feeds them a player's commands, one a line.
+// The host's part: builds the three scenes from the game's scripts, with their fields set as the
+// inspector would, and feeds them a player's commands, one a line.
 public static class Play
 {
     public static AudioMixer mixer;
@@ -21,7 +21,7 @@ public static class Play
         }
     }
 
-    // Registers the scenes; with noAds the restart button counts through LivesCounterNoAds.
+    // With noAds the restart button counts through LivesCounterNoAds.
     public static void Setup(bool noAds)
     {
         mixer = new AudioMixer();
@@ -38,10 +38,9 @@ public static class Play
         });
         Engine.Register("Game", () =>
         {
-            var camera = Add<Camera>("Main Camera");
-            camera.transform.position = new Vector3(0, 0, -10);
-            camera.gameObject.AddComponent<screenShot>();
-            var bird = Body("Bird", 0, -2, 0.5f, 0.5f);
+            Add<Camera>("Main Camera").gameObject.AddComponent<screenShot>();
+            var bird = Body("Bird", -2);
+            Box(bird, 0.5f, 0.5f);
             bird.AddComponent<Animator>();
             bird.AddComponent<AudioSource>();
             bird.AddComponent<Bird>().death = new AudioClip { name = "Death" };
@@ -50,22 +49,22 @@ public static class Play
             control.hsText = Add<Text>("HS");
             control.gameOverText = new GameObject("Game Over");
             control.gameOverText.SetActive(false);
-            control.restartBtn = Add<Button>("Restart");
+            var restart = control.restartBtn = Add<Button>("Restart");
             if (noAds)
             {
-                control.restartBtn.gameObject.AddComponent<LivesCounterNoAds>().restartButton = control.restartBtn;
+                restart.gameObject.AddComponent<LivesCounterNoAds>().restartButton = restart;
             }
             else
             {
-                control.restartBtn.gameObject.AddComponent<LivesCounter>().restartButton = control.restartBtn;
+                restart.gameObject.AddComponent<LivesCounter>().restartButton = restart;
             }
-            var barrier = Body("Barrier", 0, 0, 1.2f, 0.3f, false);
+            var barrier = Body("Barrier", 0, false);
+            Box(barrier, 1.2f, 0.3f);
             barrier.AddComponent<ScrollingBG>();
             Add<BarrierPool>("Barrier Pool").barrierPrefab = barrier;
             Backgrounds<ScrollingBG>();
             // A strip along the left edge: the bird reaches it, the barriers' spawn range does not.
-            var zone = Add<Collider2D>("Multiplier Zone");
-            zone.size = new Vector2(0.6f, 10);
+            var zone = Box(new GameObject("Multiplier Zone"), 0.6f, 10);
             zone.isTrigger = true;
             zone.transform.position = new Vector3(-2, 0, 0);
             zone.gameObject.AddComponent<MultiplierZone>();
@@ -86,7 +85,7 @@ public static class Play
         });
     }
 
-    // Runs one command; each but show runs at least one frame.
+    // Each command but show runs at least one frame.
     public static void Do(string line)
     {
         var word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -94,7 +93,7 @@ public static class Play
         switch (word.Length > 0 ? word[0] : "")
         {
             case "tap":
-                Engine.Tap(float.Parse(word[1], CultureInfo.InvariantCulture));
+                Engine.Tap(Number(word[1]));
                 break;
             case "key":
                 Engine.Press(word[1]);
@@ -103,17 +102,26 @@ public static class Play
                 target.GetComponent<Button>().onClick.Invoke();
                 break;
             case "slide" when target?.GetComponent<Slider>() != null:
-                target.GetComponent<Slider>().value = float.Parse(word[2], CultureInfo.InvariantCulture);
+                target.GetComponent<Slider>().value = Number(word[2]);
                 break;
             case "click":
             case "slide":
                 Console.WriteLine("No active " + word[1] + " in " + Engine.scene);
                 return;
             case "wait":
-                Engine.Run(float.Parse(word[1], CultureInfo.InvariantCulture));
+                Engine.Run(Number(word[1]));
                 return;
             case "show":
-                Show();
+                Console.WriteLine("Scene " + Engine.scene);
+                foreach (var gameObject in Engine.objects)
+                {
+                    var text = gameObject.GetComponent<Text>();
+                    var slider = gameObject.GetComponent<Slider>();
+                    Console.WriteLine(gameObject.name + " " + gameObject.transform.position
+                        + (text != null ? " \"" + text.text + "\"" : "")
+                        + (slider != null ? " " + slider.value : "")
+                        + (gameObject.activeSelf ? "" : " (inactive)"));
+                }
                 return;
             default:
                 Console.WriteLine("Unknown command: " + line);
@@ -122,32 +130,23 @@ public static class Play
         Engine.Run(0);
     }
 
-    static void Show()
-    {
-        Console.WriteLine("Scene " + Engine.scene);
-        foreach (var gameObject in Engine.objects)
-        {
-            var text = gameObject.GetComponent<Text>();
-            var slider = gameObject.GetComponent<Slider>();
-            Console.WriteLine(gameObject.name + " " + gameObject.transform.position
-                + (text != null ? " \"" + text.text + "\"" : "")
-                + (slider != null ? " " + slider.value : "")
-                + (gameObject.activeSelf ? "" : " (inactive)"));
-        }
-    }
+    static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
-    static T Add<T>(string name) where T : Component, new()
-    {
-        return new GameObject(name).AddComponent<T>();
-    }
+    static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
 
-    static GameObject Body(string name, float x, float y, float width, float height, bool inScene = true)
+    static GameObject Body(string name, float y, bool inScene = true)
     {
         var body = new GameObject(name, inScene);
-        body.transform.position = new Vector3(x, y, 0);
+        body.transform.position = new Vector3(0, y, 0);
         body.AddComponent<Rigidbody2D>();
-        body.AddComponent<Collider2D>().size = new Vector2(width, height);
         return body;
+    }
+
+    static Collider2D Box(GameObject gameObject, float width, float height)
+    {
+        var box = gameObject.AddComponent<Collider2D>();
+        box.size = new Vector2(width, height);
+        return box;
     }
 
     // Two tiles of height 10, stacked.
@@ -155,9 +154,7 @@ public static class Play
     {
         for (int i = 0; i < 2; i++)
         {
-            var tile = new GameObject("Background");
-            tile.transform.position = new Vector3(0, 10 * i, 0);
-            tile.AddComponent<Rigidbody2D>();
+            var tile = Body("Background", 10 * i);
             tile.AddComponent<T>();
             tile.AddComponent<RepeatingBG>();
         }

@@ -3,12 +3,10 @@ namespace UnityEngine.Advertisements;
 
 public static class Advertisement
 {
-    public static bool isInitialized;
     public static int shown;
 
     public static void Initialize(string gameId, bool testMode)
     {
-        isInitialized = true;
     }
 
     public static void Show()
