@@ -98,11 +98,11 @@ public static class Play
             case "key":
                 Engine.Press(word[1]);
                 break;
-            case "click" when target?.GetComponent<Button>() != null:
-                target.GetComponent<Button>().onClick.Invoke();
+            case "click" when target?.GetComponent<Button>() is Button button:
+                button.onClick.Invoke();
                 break;
-            case "slide" when target?.GetComponent<Slider>() != null:
-                target.GetComponent<Slider>().value = Number(word[2]);
+            case "slide" when target?.GetComponent<Slider>() is Slider slider:
+                slider.value = Number(word[2]);
                 break;
             case "click":
             case "slide":

@@ -124,7 +124,7 @@ public static class Engine
         {
             body.transform.position += (Vector3)(body.velocity * Step);
         }
-        var colliders = Active<Collider2D>().ToList();
+        var colliders = Active<Collider2D>();
         for (int i = 0; i < colliders.Count; i++)
         {
             for (int j = i + 1; j < colliders.Count; j++)
@@ -159,7 +159,7 @@ public static class Engine
         }
     }
 
-    internal static IEnumerable<T> Active<T>()
+    internal static List<T> Active<T>()
     {
         return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToList();
     }
