@@ -31,7 +31,7 @@ public class BarrierPool : MonoBehaviour
         for (int i = 0; i < barrierPoolSize; i++)
         {
             // Every pooled barrier starts at the same spawn point until Update first moves it.
-            barrier[i] = (GameObject) Instantiate(barrierPrefab, (Vector3)barrierPoolPosition, Quaternion.identity);
+            barrier[i] = (GameObject) Instantiate(barrierPrefab, barrierPoolPosition, Quaternion.identity);
         }
     }
 

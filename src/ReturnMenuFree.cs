@@ -44,7 +44,7 @@ public class ReturnMenuFree : MonoBehaviour {
     public void ResetConfirm()
     {
         // Needs a MainControl in the scene, since it writes through its instance.
-        MainControl.instance.hsText.text = "HS: " + (int)0;
+        MainControl.instance.hsText.text = "HS: " + 0;
         MainControl.instance.highScore = 0;
         // Stores 0 so later reads return a zero high score.
         PlayerPrefs.SetFloat("HighScore", 0);
